@@ -1,0 +1,15 @@
+using UnityEngine;
+using Boomlagoon.JSON;
+
+public class MenuScreen : MonoBehaviour {
+	
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	
+
+}

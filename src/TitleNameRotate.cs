@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns the title about its own up axis by device tilt, held within ten degrees of its starting
+/// yaw.
+/// </summary>
+public class TitleNameRotate : MonoBehaviour 
+{
+	bool forMobile;
+    private float _startRot;
+	// Use this for initialization
+	void Start () 
+	{
+ 		forMobile=true;
+        _startRot = transform.rotation.eulerAngles.y;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+        Vector3 fv = Vector3.zero;
+        // Maps tilt to the x and z axes; only z, the sideways tilt, is used.
+        fv.x = -Input.acceleration.y;
+        fv.z = Input.acceleration.x; 
+        
+        // Caps strong tilts at length one, so one frame turns at most 5 degrees.
+        if (fv.sqrMagnitude > 1)   
+            fv.Normalize(); 
+        
+        
+        if (forMobile == true)
+        {
+			if(fv.z<0)
+			{
+				transform.RotateAround (transform.position, Vector3.up , fv.z* 5f); 
+			}
+			else if(fv.z>0)
+			{
+				transform.RotateAround (transform.position, Vector3.up , fv.z* 5f); 
+			}
+		}
+            
+            
+            
+        Vector3 targetRot = transform.rotation.eulerAngles;
+        // Euler y lies in 0-360, so a start yaw near 0 or 360 puts the clamp window past the wrap.
+        targetRot.y = Mathf.Clamp(targetRot.y, _startRot - 10, _startRot + 10);
+        transform.rotation = Quaternion.Euler(targetRot);
+	}
+}
