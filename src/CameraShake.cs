@@ -30,10 +30,14 @@ void Awake()
     {
         if (shake > 0)
         {
-            camTransform.localPosition = camTransform.position + Random.insideUnitSphere * shakeAmount;
+            camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeAmount;
             // Decays at decreaseFactor per second. With 100, a shake of 2 lasts about 0.02 s, one
             // or two frames at 60 fps.
             shake -= Time.deltaTime * decreaseFactor;
+            if (shake <= 0)
+            {
+                camTransform.localPosition = originalPos;
+            }
         }
     }
 }

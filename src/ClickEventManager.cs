@@ -304,15 +304,23 @@ public class ClickEventManager : MonoBehaviour {
 		
 	}
 	void Start(){
-
+		checkLocks();
+	}
+	/// <summary>
+	/// A press (a touch gives one too on the device) goes to the GUI element under it.
+	/// </summary>
+	void Update(){
+		if(Input.GetMouseButtonDown(0)){
+			GUIElement hit = Camera.main.GetComponent<GUILayer>().HitTest(Input.mousePosition);
+			CheckGUIClick(hit == null ? null : hit.name);
+		}
 	}
 	void checkLocks(){
 
-		// Only in the PurchaseStore scene: BUY0 is hidden when NoAdsDone is exactly the string
-		// "true".
+		// Only in the PurchaseStore scene: BUY0 is hidden once no-ads is bought (NoAdsDone 1).
 		if(Application.loadedLevelName == "PurchaseStore"){
 				print("++++++++++++++++++++++++++++++");
-				if(PlayerPrefs.GetString("NoAdsDone")=="true"){
+				if(PlayerPrefs.GetInt("NoAdsDone")==1){
 
 					GameObject.Find("BUY0").gameObject.SetActive(false);
 				}

@@ -8,7 +8,7 @@ public class FixItFit : MonoBehaviour {
 
     GUITexture[] allscreens;
 
-    float xval, xdashval, ydashval, zval;
+    public static float xval, xdashval, ydashval, zval;
 
  
     void Start()
@@ -46,28 +46,28 @@ public class FixItFit : MonoBehaviour {
         }
     }
 
-    void xfun(float buttonwidth, float buttonheight)
+    static void xfun(float buttonwidth, float buttonheight)
     {
         xval=buttonwidth / buttonheight;
     }
 
-    void xdashfun(float buttonwidth, float pageres, float minscreen)
+    static void xdashfun(float buttonwidth, float pageres, float minscreen)
     {
 
         // minscreen cancels out in ydashval, so its value does not affect the result.
         xdashval = buttonwidth * minscreen / pageres ;
     }
 
-    void ydashfun(float minscreen, float xdashval)
+    static void ydashfun(float minscreen, float xdashval)
     {
         ydashval = minscreen / xdashval;
     }
 
-    void zfun() {
+    static void zfun() {
         zval = xval*ydashval;
     }
 
-    void buttoncalculations(float buttonwidth,float buttonheight,float pageres,float minscreen)
+    public static void buttoncalculations(float buttonwidth,float buttonheight,float pageres,float minscreen)
     {
         xfun(buttonwidth, buttonheight);
         xdashfun(buttonwidth, pageres,  minscreen); 

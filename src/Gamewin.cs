@@ -28,11 +28,11 @@ public class Gamewin : MonoBehaviour {
 		
 		 nowclick = false;
         foreach (Transform obj in transform) {
-            // Sizes come from Guitexscale with a 1280x720 reference. Both sides divide
+            // Sizes come from FixItFit's calculation with a 1280x720 reference. Both sides divide
             // Screen.width, so height follows width rather than screen height.
-            Guitexscale.buttoncalculations(obj.guiTexture.pixelInset.width, obj.guiTexture.pixelInset.height, 1280, 720);
+            FixItFit.buttoncalculations(obj.guiTexture.pixelInset.width, obj.guiTexture.pixelInset.height, 1280, 720);
             
-            obj.guiTexture.pixelInset = new Rect(0, 0, (Screen.width / Guitexscale.ydashval),( Screen.width / Guitexscale.zval));
+            obj.guiTexture.pixelInset = new Rect(0, 0, (Screen.width / FixItFit.ydashval),( Screen.width / FixItFit.zval));
             
         }
 		
@@ -79,6 +79,7 @@ public class Gamewin : MonoBehaviour {
 		else{
 		 timebonus = 1000;
 		}
+		GameObject.Find("Timebonus").guiText.text = timebonus.ToString();
         
         GameObject.Find("Totallevelscore").guiText.text = ((Leveltarget.Scoretoassign + ((Motorcycle_Controller.score) * 10)) + (int.Parse(GameObject.Find("Timebonus").guiText.text))).ToString();
      

@@ -26,7 +26,9 @@ public class MironoJsonListParser : MonoBehaviour {
 	
 	public static void getAllUserLevelData()
 	{
-		mee.StartCoroutine("getTopLevelsList");	
+		// From the first page again, as Start loads them.
+		mee.hundredCounter=0;
+		mee.StartCoroutine(mee.getTopLevelsList(mee.hundredCounter));	
 	}
 	
 	private IEnumerator getTopLevelsList(int nm)

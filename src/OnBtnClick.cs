@@ -348,7 +348,7 @@ public class OnBtnClick : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("TotalUnlockedLevels") >= 12) {
 
 				PlayerPrefs.SetInt ("CurrentLevel", 12);
-				Loading.Levelname = "Theme2_Level3";
+				Loading.Levelname = "Theme3_Level2";
 				Application.LoadLevel("Loading");
 
 			}
@@ -493,7 +493,7 @@ public class OnBtnClick : MonoBehaviour {
 			if (currentLevel==12){
 				
 				PlayerPrefs.SetInt ("CurrentLevel", 12);
-				Loading.Levelname = "Theme2_Level3";
+				Loading.Levelname = "Theme3_Level2";
 				Application.LoadLevel("Loading");
 				
 			}

@@ -13,7 +13,7 @@ public class StaticVariables
 	/// <summary>
 	/// Indexed as [theme, level]; 1 means unlocked.
 	/// </summary>
-	public static int[,] unlockedLevels;
+	public static int[,] unlockedLevels = LoadUnlockedLevels();
 	
 	public static bool menuLoaded;
 	
@@ -26,21 +26,39 @@ public class StaticVariables
 	public static float gameTime;
 	public static float tempGameTime;  
 	
-	public static int[] unlockedBikes;
-	public static int[] unlockedCharacters;
+	public static int[] unlockedBikes = {1, 0, 0, 0, 0};
+	public static int[] unlockedCharacters = {1, 0, 0, 0, 0};
 	
 	public static bool soundPlaying;
 	
-	public static int[] bikesCost;
-	public static int[] charCost;
+	public static int[] bikesCost = {0, 5000, 10000, 15000, 20000};
+	public static int[] charCost = {0, 3000, 6000, 9000, 12000};
 	
 	public static int zombieCount;
 	public static bool checkPointCrossed;
 	
-	public static int[,] bestTime;
+	public static int[,] bestTime = new int[3,5];
 	
 	/// <summary>
 	/// Copied straight into AudioListener.volume; Settings only writes 0 or 1.
 	/// </summary>
 	public static int volume;
+	
+	/// <summary>
+	/// The first level of each theme, and each level that the saved "UnlockedLevels" string marks
+	/// "1_", theme after theme.
+	/// </summary>
+	public static int[,] LoadUnlockedLevels()
+	{
+		int[,] levels = new int[3,5];
+		string[] saved = PlayerPrefs.GetString("UnlockedLevels").Split('_');
+		for(int i=0;i<15;i++)
+		{
+			if(i%5==0 || (i<saved.Length && saved[i]=="1"))
+			{
+				levels[i/5,i%5] = 1;
+			}
+		}
+		return levels;
+	}
 }
