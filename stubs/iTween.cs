@@ -43,13 +43,7 @@ public class iTween
 	/// <summary>
 	/// Jumps to the named values at once and goes back to where the object was.
 	/// </summary>
-	public static void MoveFrom(GameObject target, Hashtable args)
-	{
-		Transform transform = target.transform;
-		Vector3 back = transform.position;
-		transform.position = Named(back, args);
-		Add(target, args, () => Axes(() => transform.position, v => transform.position = v, args, transform.position, back));
-	}
+	public static void MoveFrom(GameObject target, Hashtable args) => From(target, args, () => target.transform.position, v => target.transform.position = v);
 
 	public static void MoveAdd(GameObject target, Hashtable args)
 	{
@@ -57,13 +51,7 @@ public class iTween
 		Add(target, args, () => Axes(() => transform.position, v => transform.position = v, args, transform.position, transform.position + Named(Vector3.zero, args)));
 	}
 
-	public static void ScaleFrom(GameObject target, Hashtable args)
-	{
-		Transform transform = target.transform;
-		Vector3 back = transform.localScale;
-		transform.localScale = Named(back, args);
-		Add(target, args, () => Axes(() => transform.localScale, v => transform.localScale = v, args, transform.localScale, back));
-	}
+	public static void ScaleFrom(GameObject target, Hashtable args) => From(target, args, () => target.transform.localScale, v => target.transform.localScale = v);
 
 	/// <summary>
 	/// Turns by the named degrees about the object's own axes.
@@ -203,6 +191,13 @@ public class iTween
 			default:
 				return 1 - (float)Math.Pow(2, -10 * t);
 		}
+	}
+
+	static void From(GameObject target, Hashtable args, Func<Vector3> get, Action<Vector3> set)
+	{
+		Vector3 back = get();
+		set(Named(back, args));
+		Add(target, args, () => Axes(get, set, args, get(), back));
 	}
 
 	static float Number(Hashtable args, string key, float otherwise) => args.ContainsKey(key) ? Convert.ToSingle(args[key], CultureInfo.InvariantCulture) : otherwise;

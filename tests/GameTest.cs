@@ -116,6 +116,19 @@ public abstract class GameTest
 		return Make("Win", typeof(AudioSource), typeof(Gamewin)).GetComponent<Gamewin>();
 	}
 
+	/// <summary>
+	/// A level with that score and target time, completed that many seconds in.
+	/// </summary>
+	protected static void WinLevel(int levelScore, int targetTime, float seconds)
+	{
+		Leveltarget target = Make<Leveltarget>("Target");
+		target.levelScore = levelScore;
+		target.targetTime = targetTime;
+		Host.Run(seconds);
+		WinScreen();
+		Host.Run(Frame);
+	}
+
 	protected static string Text(string name) => Host.Find(name).guiText.text;
 
 	protected static int Pref(string key) => PlayerPrefs.GetInt(key);

@@ -68,6 +68,7 @@ public class LevelTests : GameTest
 		Host.Run(Frame);
 		manager.GameOver();
 		PressGui("PAUSE");
+		PressGui("PAUSE");
 
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(manager._pauseScreen.activeSelf);
@@ -88,11 +89,13 @@ public class LevelTests : GameTest
 
 		GameObject shaken = new GameObject("Shaken");
 		shaken.transform.position = new Vector3(1, 2, 3);
-		shaken.AddComponent<CameraShake>();
+		CameraShake shake = shaken.AddComponent<CameraShake>();
+		shake.shakeAmount = 1;
+		shake.decreaseFactor = 1;
 		CameraShake.shake = 2;
-		Host.Run(Frame);
-		Assert.NotEqual(new Vector3(1, 2, 3), shaken.transform.position);
-		Host.Run(0.1f);
+		Host.Run(1);
+		Assert.InRange((shaken.transform.position - new Vector3(1, 2, 3)).magnitude, 0, 1);
+		Host.Run(1.1f);
 		Assert.Equal(new Vector3(1, 2, 3), shaken.transform.position);
 	}
 
@@ -144,17 +147,15 @@ public class LevelTests : GameTest
 		bike.rigidbody.velocity = new Vector3(3, 4, 0);
 		Host.Run(Frame);
 		Assert.Equal(5, bike.GetComponent<Motorcycle_Controller>().bikeVelocity);
+		Make("NextRun", typeof(Rigidbody), typeof(Motorcycle_Controller));
+		Host.Run(Frame);
+		Assert.Equal(0, Motorcycle_Controller.score);
 	}
 
 	[Fact]
 	public void LevelCompleteAddsTheTimeBonusBanksHalfAndOffersReplay()
 	{
-		Leveltarget target = Make<Leveltarget>("Target");
-		target.levelScore = 5001;
-		target.targetTime = 60;
-		Host.Run(10);
-		WinScreen();
-		Host.Run(Frame);
+		WinLevel(5001, 60, 10);
 
 		Assert.Equal("3000", Text("Timebonus"));
 		Assert.Equal("8001", Text("Totallevelscore"));
@@ -167,22 +168,19 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void TheTimeBonusDropsOnceTwiceTheTargetTimeHasPassedAndCoinsAddUp()
+	public void TheClockStartsWithTheLevelAndItsBonusDropsOnceTwiceTheTargetTimeHasPassed()
 	{
-		Leveltarget target = Make<Leveltarget>("Target");
-		target.levelScore = 2000;
-		target.targetTime = 10;
-		Host.Run(21);
-		WinScreen();
-		Host.Run(Frame);
-		Assert.Equal("1000", Text("Timebonus"));
+		Host.Run(30);
+		WinLevel(2000, 10, 5);
+		Assert.Equal("3000", Text("Timebonus"));
 
-		Application.LoadLevel("Theme1_Level1");
+		Application.LoadLevel("Theme1_Level2");
 		Host.Run(Frame);
-		WinScreen();
-		Host.Run(3.1f);
+		WinLevel(2000, 10, 21);
+		Assert.Equal("1000", Text("Timebonus"));
+		Assert.Equal(4000, Pref("TotalCoins"));
+		Host.Run(3);
 		Press(Host.Find("Home"));
-		Assert.Equal(3000, Pref("TotalCoins"));
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 

@@ -204,10 +204,7 @@ public class SelectionTests : GameTest
 	[Fact]
 	public void TurntableSpinsToTheNextBikeWhichWonCoinsBuyAndSelectPicks()
 	{
-		Leveltarget target = Make<Leveltarget>("Target");
-		target.levelScore = 7000;
-		Host.Run(Frame);
-		WinScreen();
+		WinLevel(7000, 0, Frame);
 		Application.LoadLevel("BikeSelection");
 		Host.Run(Frame);
 
