@@ -29,7 +29,7 @@ namespace Stubs
 			Console.WriteLine(line);
 		}
 
-		internal static void Fail(Exception e) => Debug.LogError(e.GetType().Name + ": " + e.Message);
+		internal static void Fail(Exception e) => Debug.LogError(e.GetType().Name + " in " + e.TargetSite?.DeclaringType?.Name + "." + e.TargetSite?.Name + ": " + e.Message);
 
 		/// <summary>
 		/// Every object of the scene, active or not, in the order it was made.

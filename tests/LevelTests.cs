@@ -100,7 +100,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void BridgesFallJumpsAndHitsPushPropsMoveAndTheTitleTurnsWithTilt()
+	public void CheckpointsAreSavedBridgesFallJumpsAndHitsPushPropsMoveAndTheTitleTurnsWithTilt()
 	{
 		GameObject bridge = Make("Bridge", typeof(Rigidbody), typeof(Collider));
 		bridge.tag = "Bridge";
@@ -110,6 +110,10 @@ public class LevelTests : GameTest
 		GameObject prop = Make("Prop", typeof(Rigidbody), typeof(Menu3DButton));
 		GameObject title = Make("Title", typeof(TitleNameRotate));
 		title.transform.eulerAngles = new Vector3(0, 90, 0);
+		GameObject checkpoint = Make("Checkpoint", typeof(Collider), typeof(triggercheck));
+		checkpoint.transform.position = new Vector3(40, 0, 0);
+		Host.Trigger(checkpoint, bike);
+		Assert.Equal(new Vector3(40, 0, 0), triggercheck.savepos);
 		Host.Collide(bike, bridge, false);
 		Assert.True(bridge.rigidbody.useGravity);
 		Assert.False(bridge.rigidbody.isKinematic);
