@@ -112,8 +112,6 @@ namespace UnityEngine
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => From(a.numerics * b.numerics);
 		public static Vector3 operator *(Quaternion q, Vector3 v) => Vector3.From(N.Vector3.Transform(v.numerics, q.numerics));
-
-		public override string ToString() => eulerAngles.ToString();
 	}
 
 	public struct Rect
