@@ -59,9 +59,9 @@ namespace Stubs
 		/// </summary>
 		static string Page(string path, string need, JsonNode data)
 		{
-			if (path == "/stuntman3d/dailychanllenge.php")
+			if (path.EndsWith("/dailychanllenge.php"))
 				return (string)data["daily"];
-			if (path != "/stuntman3d/list_new.php" || !int.TryParse(need, out int number) || number < 0)
+			if (!path.EndsWith("/list_new.php") || !int.TryParse(need, out int number) || number < 0)
 				return null;
 			JsonNode[] levels = data["levels"].AsArray().Skip(number * 100).Take(100).Select(level => level.DeepClone()).ToArray();
 			return levels.Length == 0 ? "{}" : new JsonObject { ["alldata"] = new JsonArray(levels) }.ToJsonString();
