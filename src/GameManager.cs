@@ -42,6 +42,13 @@ public class GameManager : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// The level is going: time starts again, whether or not it was paused.
+	/// </summary>
+	void OnDisable () {
+		Time.timeScale = 1;
+	}
+
+	/// <summary>
 	/// Pauses or resumes; after the game has ended it does nothing.
 	/// </summary>
 	public void OnPauseClick()

@@ -26,14 +26,6 @@ public class LevelSelection : MonoBehaviour
 		
 		PrevLevels();
 		
-		// PrevLevels above re-enables these, so hiding them must come after it.
-		_levelNames[3].enabled = false;
-		_levelNames[4].enabled = false;
-		
-		_targetLevelsImages[3].enabled = false;
-		_targetLevelsImages[4].enabled = false;
-		_targetLevelsImages[5].enabled = false;
-		
 		_prev.enabled = false;
 		
 		SetLevelImages();
@@ -150,8 +142,15 @@ public class LevelSelection : MonoBehaviour
 		for(int i=3;i<6;i++)
 		{
 			// Delays come to 0, 0.1 and 0.2 s for i = 3 to 5.
-			iTween.FadeTo(_targetLevelsImages[i].gameObject, iTween.Hash("alpha", 1f, "time", 0.5f, "easeType", iTween.EaseType.linear, "delay", i*0.1f-0.3f));
+			iTween.FadeTo(_targetLevelsImages[i].gameObject, iTween.Hash("alpha", 0.0f, "time", 0.5f, "easeType", iTween.EaseType.linear, "delay", i*0.1f-0.3f));
 		}
+		
+		_levelNames[3].enabled = false;
+		_levelNames[4].enabled = false;
+		
+		_targetLevelsImages[3].enabled = false;
+		_targetLevelsImages[4].enabled = false;
+		_targetLevelsImages[5].enabled = false;
 		
 		SetLocks();
 		

@@ -8,7 +8,8 @@ public class Leveltarget : MonoBehaviour {
 	public static int Scoretoassign;
 	public static int Timetoassign;
 	/// <summary>
-	/// Seconds left of the target time, rounded; below zero once it has passed.
+	/// Seconds taken so far, rounded: the run is within the target time while Timetoassign is at
+	/// least this.
 	/// </summary>
 	public static int roundedRestSeconds;
 	/// <summary>
@@ -28,6 +29,6 @@ public class Leveltarget : MonoBehaviour {
 	}
 
 	void Update () {
-		roundedRestSeconds = Mathf.RoundToInt(targetTime - (Time.time - startTime));
+		roundedRestSeconds = Mathf.RoundToInt(Time.time - startTime);
 	}
 }

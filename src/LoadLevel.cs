@@ -57,6 +57,8 @@ public class LoadLevel : MonoBehaviour
 					// Level scene names are 1-based: levelNumber 0 under theme 0 gives
 					// "Theme1_Level1".
 					_loadLevelName = _themeName + (StaticVariables.levelNumber+1);
+					// Saved as the 3D level buttons number it, for RETRY: "Theme2_Level1" is 6.
+					PlayerPrefs.SetInt("CurrentLevel", StaticVariables.currentTheme*5 + StaticVariables.levelNumber + 1);
 				}
 				else 
 				{

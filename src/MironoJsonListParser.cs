@@ -34,6 +34,11 @@ public class MironoJsonListParser : MonoBehaviour {
 	private IEnumerator getTopLevelsList(int nm)
 	{
 		
+		// The list holds what the server holds: page 0 starts it again.
+		if(nm==0)
+		{
+			AllUserLevelsList.Clear();
+		}
 		Debug.Log ("balatm Loading Data from php");
 		string strr="http://bribevia.com/stuntman3d/list_new.php?need="+nm;
 		WWW downloader = new WWW(strr);

@@ -27,11 +27,27 @@ public class PurchaseItem : MonoBehaviour {
 			if(bike)
 			{
 				StaticVariables.unlockedBikes[itemNumber] = 1;
+				SaveUnlocked("UnlockedBikes", StaticVariables.unlockedBikes);
 			}
 			else
 			{
 				StaticVariables.unlockedCharacters[itemNumber] = 1;
+				SaveUnlocked("UnlockedCharacters", StaticVariables.unlockedCharacters);
 			}
 		}
+	}
+
+	/// <summary>
+	/// Saved as Settings saves the levels, "1_" for each unlocked item and "0_" for each locked one,
+	/// for StaticVariables to read at the next start.
+	/// </summary>
+	void SaveUnlocked(string key, int[] items)
+	{
+		string saved = string.Empty;
+		foreach(int item in items)
+		{
+			saved += item + "_";
+		}
+		PlayerPrefs.SetString(key, saved);
 	}
 }

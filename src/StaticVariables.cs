@@ -26,8 +26,11 @@ public class StaticVariables
 	public static float gameTime;
 	public static float tempGameTime;  
 	
-	public static int[] unlockedBikes = {1, 0, 0, 0, 0};
-	public static int[] unlockedCharacters = {1, 0, 0, 0, 0};
+	/// <summary>
+	/// The first item, and each that PurchaseItem saved bought.
+	/// </summary>
+	public static int[] unlockedBikes = LoadUnlocked("UnlockedBikes", 5);
+	public static int[] unlockedCharacters = LoadUnlocked("UnlockedCharacters", 5);
 	
 	public static bool soundPlaying;
 	
@@ -51,14 +54,31 @@ public class StaticVariables
 	public static int[,] LoadUnlockedLevels()
 	{
 		int[,] levels = new int[3,5];
-		string[] saved = PlayerPrefs.GetString("UnlockedLevels").Split('_');
+		int[] saved = LoadUnlocked("UnlockedLevels", 15);
 		for(int i=0;i<15;i++)
 		{
-			if(i%5==0 || (i<saved.Length && saved[i]=="1"))
+			if(i%5==0 || saved[i]==1)
 			{
 				levels[i/5,i%5] = 1;
 			}
 		}
 		return levels;
+	}
+	
+	/// <summary>
+	/// The first of count items, and each that the "1_"/"0_" string saved under key marks "1_".
+	/// </summary>
+	public static int[] LoadUnlocked(string key, int count)
+	{
+		int[] items = new int[count];
+		string[] saved = PlayerPrefs.GetString(key).Split('_');
+		for(int i=0;i<count;i++)
+		{
+			if(i==0 || (i<saved.Length && saved[i]=="1"))
+			{
+				items[i] = 1;
+			}
+		}
+		return items;
 	}
 }

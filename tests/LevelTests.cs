@@ -34,11 +34,10 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void PauseStopsTimeAndBringsItsButtonsAndAHitRiderEndsTheRun()
+	public void PauseStopsTimeAndBringsItsButtonsAndLeavingTheLevelStartsTimeAgain()
 	{
 		GameManager manager = Level();
 		LevelPause pause = manager._pauseScreen.GetComponent<LevelPause>();
-		GameObject body = Make("Body", typeof(Collider), typeof(BodyTirgger));
 		Host.Run(Frame);
 
 		Assert.False(manager._pauseScreen.activeSelf);
@@ -53,20 +52,25 @@ public class LevelTests : GameTest
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(manager._pauseScreen.activeSelf);
 
+		PressGui("PAUSE");
+		PressGui("HOME");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void AHitRiderEndsTheRunAndPauseThenDoesNothing()
+	{
+		GameManager manager = Level();
+		GameObject body = Make("Body", typeof(Collider), typeof(BodyTirgger));
+		Host.Run(Frame);
 		Host.Trigger(body, Make("Coin", typeof(Collider)));
 		Assert.False(manager._gameOverScreen.activeSelf);
 		Host.Trigger(body, Make("Rock", typeof(Collider)));
 		Assert.True(manager._gameOverScreen.activeSelf);
 		Assert.True(CameraShake.shake > 0);
 		Assert.False(body.collider.enabled);
-	}
 
-	[Fact]
-	public void PauseDoesNothingOnceTheGameIsOver()
-	{
-		GameManager manager = Level();
-		Host.Run(Frame);
-		manager.GameOver();
 		PressGui("PAUSE");
 		PressGui("PAUSE");
 
@@ -172,15 +176,15 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void TheClockStartsWithTheLevelAndItsBonusDropsOnceTwiceTheTargetTimeHasPassed()
+	public void TheClockStartsWithTheLevelAndItsBonusDropsOnceTheTargetTimeHasPassed()
 	{
 		Host.Run(30);
-		WinLevel(2000, 10, 5);
+		WinLevel(2000, 10, 10);
 		Assert.Equal("3000", Text("Timebonus"));
 
 		Application.LoadLevel("Theme1_Level2");
 		Host.Run(Frame);
-		WinLevel(2000, 10, 21);
+		WinLevel(2000, 10, 11);
 		Assert.Equal("1000", Text("Timebonus"));
 		Assert.Equal(4000, Pref("TotalCoins"));
 		Host.Run(3);

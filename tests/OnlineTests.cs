@@ -27,7 +27,7 @@ public class OnlineTests : GameTest
 		Assert.Contains("mirono all list data loading done..", Host.Printed);
 		MironoJsonListParser.getAllUserLevelData();
 		Host.Run(0.1f);
-		Assert.Equal(6, MironoJsonListParser.AllUserLevelsList.Count);
+		Assert.Equal(3, MironoJsonListParser.AllUserLevelsList.Count);
 
 		LVO copy = MironoJsonListParser.StrToObject<LVO>(MironoJsonListParser.ObjectToStr(MironoJsonListParser.AllUserLevelsList[1]));
 		Assert.Equal("tariq", copy.uname);

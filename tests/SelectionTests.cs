@@ -152,6 +152,8 @@ public class SelectionTests : GameTest
 		Assert.Equal("LoadingScene", Application.loadedLevelName);
 		Host.Run(0.2f);
 		Assert.Equal("Theme2_Level1", Application.loadedLevelName);
+		PressGui("RETRY");
+		Assert.Equal("Theme2_Level1", Loading.Levelname);
 	}
 
 	[Theory]
@@ -199,6 +201,13 @@ public class SelectionTests : GameTest
 		Assert.Equal(new[] { false, false, false, true, true }, screen._locks.Select(l => l.enabled));
 		Assert.True(screen._prev.enabled);
 		Assert.False(screen._next.enabled);
+		Host.Run(1.5f);
+		PressGui("PRE_LEV");
+		Host.Run(1);
+		Assert.Equal(new[] { true, true, true, false, false, false }, screen._targetLevelsImages.Select(i => i.enabled));
+		Assert.Equal(0, screen._targetLevelsImages[3].color.a);
+		Assert.Equal(new[] { true, true, true, false, false }, screen._levelNames.Select(n => n.enabled));
+		Assert.Equal(new[] { false, true, true, false, false }, screen._locks.Select(l => l.enabled));
 	}
 
 	[Fact]
@@ -221,6 +230,7 @@ public class SelectionTests : GameTest
 		Assert.Equal("5000", table._itemCost.text);
 		Press(table._buyItem.gameObject);
 		Assert.Equal(1, StaticVariables.unlockedBikes[1]);
+		Assert.Equal(new[] { 1, 1, 0, 0, 0 }, StaticVariables.LoadUnlocked("UnlockedBikes", 5));
 		Assert.Equal("0", table._coinText.text);
 		Press(table._select.gameObject);
 		Assert.Equal(1, StaticVariables.bikeNumber);
