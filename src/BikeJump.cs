@@ -19,7 +19,7 @@ public class Bikejump : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if(isjump)
+		if(isjump && obj.rigidbody != null)
 			obj.rigidbody.AddForce(Vector3.up*2000);
 		
 		if(Input.GetKeyDown (KeyCode.RightControl))

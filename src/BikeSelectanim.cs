@@ -12,10 +12,10 @@ public class BikeSelectanim : MonoBehaviour {
 
 
 
-		iTween.MoveFrom(Home,iTween.Hash("y",-10,"time",0.5,"delay",0.3,"easytype",iTween.EaseType.easeInBack));
-		iTween.MoveFrom(More,iTween.Hash("y",-10,"time",0.5,"delay",0.5,"easytype",iTween.EaseType.easeInBack));
-		iTween.ScaleFrom(LA,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0.9,"easytype",iTween.EaseType.easeInBack));
-		iTween.ScaleFrom(RA,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0.9,"easytype",iTween.EaseType.easeInBack));
+		iTween.MoveFrom(Home,iTween.Hash("y",-10,"time",0.5,"delay",0.3,"easetype",iTween.EaseType.easeInBack));
+		iTween.MoveFrom(More,iTween.Hash("y",-10,"time",0.5,"delay",0.5,"easetype",iTween.EaseType.easeInBack));
+		iTween.ScaleFrom(LA,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0.9,"easetype",iTween.EaseType.easeInBack));
+		iTween.ScaleFrom(RA,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0.9,"easetype",iTween.EaseType.easeInBack));
 
 	
 	}

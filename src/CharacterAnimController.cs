@@ -13,6 +13,7 @@ public class CharacterAnimController : MonoBehaviour {
 		if(!characterSelction){
 			SetAnimation();
 		}else{
+			CancelInvoke();
 			SetIdleAnimation();
 		}		
 	}

@@ -5,7 +5,7 @@ public class Gamewin : MonoBehaviour {
    
     public Font Textfont;
 	float timebonus;
-	float cashtoassign;
+	int cashtoassign;
 	
 	 LTRect FbGui;
      LTRect LevelboxGui ; 

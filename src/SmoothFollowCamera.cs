@@ -56,7 +56,7 @@ public class SmoothFollowCamera : MonoBehaviour
         }
         else if(!dontLook)
         {
-            transform.Translate(transform.right * Time.deltaTime*2);
+            transform.Translate(Vector3.right * Time.deltaTime*2);
             transform.LookAt(target.position);
         }
 

@@ -43,8 +43,8 @@ public class TitleNameRotate : MonoBehaviour
             
             
         Vector3 targetRot = transform.rotation.eulerAngles;
-        // Euler y lies in 0-360, so a start yaw near 0 or 360 puts the clamp window past the wrap.
-        targetRot.y = Mathf.Clamp(targetRot.y, _startRot - 10, _startRot + 10);
+        // Euler y lies in 0-360, so the clamp works on the signed turn from the start yaw, across the wrap too.
+        targetRot.y = _startRot + Mathf.Clamp(Mathf.DeltaAngle(_startRot, targetRot.y), -10, 10);
         transform.rotation = Quaternion.Euler(targetRot);
 	}
 }

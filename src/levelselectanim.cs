@@ -19,12 +19,12 @@ public class levelselectanim : MonoBehaviour {
 		iTween.MoveFrom(Home, iTween.Hash("y",-10,
 		                                  "time",0.5,
 		                                  "delay",0.3,
-		                                  "easytype",iTween.EaseType.easeInBack));
+		                                  "easetype",iTween.EaseType.easeInBack));
 
 		iTween.MoveFrom(More, iTween.Hash("y",-10,
 		                                  "time",0.5,
 		                                  "delay",0.5,
-		                                  "easytype",iTween.EaseType.easeInBack));
+		                                  "easetype",iTween.EaseType.easeInBack));
 
 		// ScaleFrom with x and y of 0 grows both arrows together from nothing to their scene
 		// scale.
@@ -32,19 +32,19 @@ public class levelselectanim : MonoBehaviour {
 		                                 "y",0,
 		                                  "time",0.5,
 		                                  "delay",0.9,
-		                                  "easytype",iTween.EaseType.easeInBack));
+		                                  "easetype",iTween.EaseType.easeInBack));
 
 		iTween.ScaleFrom(RA, iTween.Hash("x",0,
 		                                 "y",0,
 		                                 "time",0.5,
 		                                 "delay",0.9,
-		                                 "easytype",iTween.EaseType.easeInBack));
+		                                 "easetype",iTween.EaseType.easeInBack));
 
 		// The level panel arrives last, sliding in from x = 20 after the arrows.
 		iTween.MoveFrom(level, iTween.Hash("x",20,
 		                                 "time",0.5,
 		                                 "delay",1.3,
-		                                 "easytype",iTween.EaseType.easeInBack));
+		                                 "easetype",iTween.EaseType.easeInBack));
 	}
 	
 	// Update is called once per frame

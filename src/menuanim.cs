@@ -23,24 +23,24 @@ public class menuanim : MonoBehaviour {
 		iTween.MoveFrom(play, iTween.Hash("y",-10,
 		                                 "time",0.5,
 		                                  "delay",0.3,
-		                                  "easytype",iTween.EaseType.easeInBack));
+		                                  "easetype",iTween.EaseType.easeInBack));
 
 		iTween.MoveFrom(store, iTween.Hash("y",-10,
 		                                  "time",0.5,
 		                                  "delay",0.5,
-		                                  "easytype",iTween.EaseType.easeInBack));
+		                                  "easetype",iTween.EaseType.easeInBack));
 
 		iTween.MoveFrom(more, iTween.Hash("y",-10,
 		                                  "time",0.5,
 		                                  "delay",0.7,
-		                                  "easytype",iTween.EaseType.easeInBack));
+		                                  "easetype",iTween.EaseType.easeInBack));
 
 		// Rate grows from zero scale instead of sliding.
 		iTween.ScaleFrom(Rate, iTween.Hash("x",0,
 		                                 "y",0,
 		                                 "time",0.5,
 		                                 "delay",1.1,
-		                                 "easytype",iTween.EaseType.easeInBack));
+		                                 "easetype",iTween.EaseType.easeInBack));
 
 	}
 	

@@ -12,20 +12,20 @@ public class storeanim : MonoBehaviour {
 		iTween.MoveFrom(BuyBtn, iTween.Hash("y",-10,
 		                                  "time",0.5,
 		                                  "delay",2.3,
-		                                  "easytype",iTween.EaseType.easeInBack));
+		                                  "easetype",iTween.EaseType.easeInBack));
 		
 		// Both arrows grow from zero scale together at 2.5 s, 0.2 s after the buy button starts.
 		iTween.ScaleFrom(LA, iTween.Hash("x",0,
 		                                 "y",0,
 		                                 "time",0.5,
 		                                 "delay",2.5,
-		                                 "easytype",iTween.EaseType.easeInBack));
+		                                 "easetype",iTween.EaseType.easeInBack));
 		
 		iTween.ScaleFrom(RA, iTween.Hash("x",0,
 		                                 "y",0,
 		                                 "time",0.5,
 		                                 "delay",2.5,
-		                                 "easytype",iTween.EaseType.easeInBack))	;	
+		                                 "easetype",iTween.EaseType.easeInBack))	;	
 	}
 	
 	// Update is called once per frame

@@ -131,6 +131,9 @@ public class LevelTests : GameTest
 		Assert.Equal(2000 * 3, pushed, 0);
 		Host.Run(1);
 		Assert.Equal(pushed, bridge.rigidbody.velocity.y);
+		Host.Collide(bike, Make("Ground", typeof(Collider)), true);
+		Host.Run(Frame);
+		Assert.DoesNotContain(Host.Printed, line => line.StartsWith("ERROR: "));
 
 		Host.Click(prop);
 		Assert.Equal(-25 / 60f, prop.rigidbody.velocity.z, 5);
