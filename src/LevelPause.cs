@@ -12,10 +12,10 @@ public class LevelPause: MonoBehaviour
 	public GameObject _sound;
 	public GameObject _BG;
 	
-	private float _homeX;
-	private float _replayX;
+	private float _homeY;
+	private float _replayY;
 	private float _moreGamesY;
-	private float _soundX;
+	private float _soundY;
 	
 	private float tempAlpha;
 	
@@ -26,10 +26,10 @@ public class LevelPause: MonoBehaviour
 		// Tweens ignore time scale so they still run while the game is paused at timeScale zero.
 		if(firstTime==true)
 		{
-			iTween.MoveTo(_home.gameObject, iTween.Hash("y", _homeX, "easeType", iTween.EaseType.linear, "ignoretimescale", true, "time", 0.3f));
-			iTween.MoveTo(_replay.gameObject, iTween.Hash("y", _replayX, "easeType", iTween.EaseType.linear, "ignoretimescale", true, "time", 0.30f));
+			iTween.MoveTo(_home.gameObject, iTween.Hash("y", _homeY, "easeType", iTween.EaseType.linear, "ignoretimescale", true, "time", 0.3f));
+			iTween.MoveTo(_replay.gameObject, iTween.Hash("y", _replayY, "easeType", iTween.EaseType.linear, "ignoretimescale", true, "time", 0.30f));
 			iTween.MoveTo(_moregames.gameObject, iTween.Hash("y", _moreGamesY, "easeType", iTween.EaseType.linear, "ignoretimescale", true,"time", 0.30f));
-			iTween.MoveTo(_sound.gameObject, iTween.Hash("y", _soundX, "easeType", iTween.EaseType.linear, "ignoretimescale", true,"time", 0.30f));
+			iTween.MoveTo(_sound.gameObject, iTween.Hash("y", _soundY, "easeType", iTween.EaseType.linear, "ignoretimescale", true,"time", 0.30f));
 			iTween.FadeFrom(_BG.gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "ignoretimescale", true));
 		}
 		else 
@@ -42,10 +42,10 @@ public class LevelPause: MonoBehaviour
 	{
 		// Save the on-screen heights before parking the buttons, so the next OnEnable can slide
 		// them back to where they were.
-		_homeX = _home.transform.position.y;
+		_homeY = _home.transform.position.y;
 		_moreGamesY = _moregames.transform.position.y;
-		_replayX = _replay.transform.position.y;
-		_soundX = _sound.transform.position.y;
+		_replayY = _replay.transform.position.y;
+		_soundY = _sound.transform.position.y;
 			
 		// Park below the screen; sound sits at -0.1 rather than -1.0.
 		_home.transform.position = new Vector3(_home.transform.position.x, -1.0f, _home.transform.position.z);
