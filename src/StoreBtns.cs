@@ -16,16 +16,16 @@ public class StoreBtns : MonoBehaviour {
 		if(gameObject.name=="Next"){
 			// Store pages rest at x = 0, -15 and -30, three pages 15 units apart. A tap mid-slide
 			// or at either end moves nothing.
-			GameObject BikesMain = GameObject.Find ("BuyPages");
+			GameObject buyPages = GameObject.Find ("BuyPages");
 			// Only one if fires per tap, since iTween moves the object over later frames rather
 			// than during this call.
-			if (BikesMain.transform.position.x==0){
-				iTween.MoveTo(BikesMain, iTween.Hash("x",-15,
+			if (buyPages.transform.position.x==0){
+				iTween.MoveTo(buyPages, iTween.Hash("x",-15,
 				                                     "time",0.51,
 				                                     "easeType", iTween.EaseType.linear));
 			}
-			if (BikesMain.transform.position.x==-15.0f){
-				iTween.MoveTo(BikesMain, iTween.Hash("x",-30,
+			if (buyPages.transform.position.x==-15.0f){
+				iTween.MoveTo(buyPages, iTween.Hash("x",-30,
 				                                     "time",0.51,
 				                                     "easeType", iTween.EaseType.linear));
 			}
@@ -34,14 +34,14 @@ public class StoreBtns : MonoBehaviour {
 		}
 		
 		if(gameObject.name=="Previous"){
-			GameObject BikesMain = GameObject.Find ("BuyPages");
-			if (BikesMain.transform.position.x==-15){
-				iTween.MoveTo(BikesMain, iTween.Hash("x",0,
+			GameObject buyPages = GameObject.Find ("BuyPages");
+			if (buyPages.transform.position.x==-15){
+				iTween.MoveTo(buyPages, iTween.Hash("x",0,
 				                                     "time",0.51,
 				                                     "easeType", iTween.EaseType.linear));
 			}
-			if (BikesMain.transform.position.x==-30){
-				iTween.MoveTo(BikesMain, iTween.Hash("x",-15,
+			if (buyPages.transform.position.x==-30){
+				iTween.MoveTo(buyPages, iTween.Hash("x",-15,
 				                                     "time",0.51,
 				                                     "easeType", iTween.EaseType.linear));
 			}
