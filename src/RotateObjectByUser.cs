@@ -9,7 +9,7 @@ public class RotateObjectByUser : MonoBehaviour
 	bool forMobile;
     bool touching;
 	 public static RotateObjectByUser _rotatingObj; 
-	 private GameObject _temp;
+	 private GameObject _dragTarget;
 	 private GameObject _parentToRotateByUser;
      public GameObject[] _items;
 	 public GameObject[] _names;
@@ -54,10 +54,10 @@ public class RotateObjectByUser : MonoBehaviour
     void Start()
     {
         // Dragging rotates this empty helper, never the model itself.
-        _temp = new GameObject();
+        _dragTarget = new GameObject();
 		_purchase = transform.GetComponent<PurchaseItem>();
         _parentToRotateByUser = transform.GetChild(0).gameObject;
-        _temp.transform.rotation = _parentToRotateByUser.transform.rotation;
+        _dragTarget.transform.rotation = _parentToRotateByUser.transform.rotation;
 		forMobile=true;
 		
 		_totalCoins = PlayerPrefs.GetInt("TotalCoins");
@@ -76,24 +76,24 @@ public class RotateObjectByUser : MonoBehaviour
 		iTween.MoveTo(_prev.gameObject, iTween.Hash("x", _prev.transform.position.x-1.0f, "easetype", iTween.EaseType.linear));
 		_buyItem.enabled = false;
 		
-		int temp=0;
-		bool temp1=false;
+		int unlocked=0;
+		bool chosen=false;
 		if(bike)
 		{
-			temp = StaticVariables.unlockedBikes[itemNumber];
+			unlocked = StaticVariables.unlockedBikes[itemNumber];
 			if(itemNumber==StaticVariables.bikeNumber)
-				temp1 = true;
+				chosen = true;
 		}
 		else 
 		{
-			temp = StaticVariables.unlockedCharacters[itemNumber];
+			unlocked = StaticVariables.unlockedCharacters[itemNumber];
 			if(itemNumber==StaticVariables.characterNumber)
-				temp1 = true;
+				chosen = true;
 		}
 		
 		
 		
-		_selectSymbol.enabled = temp1;
+		_selectSymbol.enabled = chosen;
 		_lockSymbol.SetActive(false);
 		_itemCost.fontSize = Screen.width/40;
 		_coinText.fontSize = Screen.width/62;
@@ -119,7 +119,7 @@ public class RotateObjectByUser : MonoBehaviour
 		        {
 			       // Six degrees per pixel of horizontal drag, turned about -up so dragging right
 			       // turns the model left.
-			       _temp.transform.Rotate(-Vector3.up, t.deltaPosition.x * 6.0f);
+			       _dragTarget.transform.Rotate(-Vector3.up, t.deltaPosition.x * 6.0f);
 		        }
 	        }
         }
@@ -127,14 +127,14 @@ public class RotateObjectByUser : MonoBehaviour
 		{
 			if(Input.GetMouseButton(0))
 			{
-				_temp.transform.Rotate(-Vector3.up, Input.GetAxis("Mouse X") * 6.0f);
+				_dragTarget.transform.Rotate(-Vector3.up, Input.GetAxis("Mouse X") * 6.0f);
 			}
 		}
 		if(canRotate==true)
 		{
 			// Slerp at deltaTime*10 closes about a sixth of the gap per frame at 60 fps; it is
 			// paused while a switch spin runs.
-			_parentToRotateByUser.transform.rotation = Quaternion.Slerp(_parentToRotateByUser.transform.rotation, _temp.transform.rotation, Time.deltaTime*10.0f);
+			_parentToRotateByUser.transform.rotation = Quaternion.Slerp(_parentToRotateByUser.transform.rotation, _dragTarget.transform.rotation, Time.deltaTime*10.0f);
 		}
     }
 	
@@ -152,7 +152,6 @@ public class RotateObjectByUser : MonoBehaviour
 				cangoNext = false;
 				iTween.MoveTo(_next.gameObject, iTween.Hash("x", _next.transform.position.x+1.0f, "easetype", iTween.EaseType.linear));
 			}
-			Vector3 temp = _temp.transform.rotation.eulerAngles;
 			if(bike==true)
 			{
 				Instantiate(_particleEffect, new Vector3( -0.33f, 1.16f, -11f), Quaternion.identity);
@@ -188,7 +187,7 @@ public class RotateObjectByUser : MonoBehaviour
 	/// </summary>
 	void CompletedRotation()
 	{
-		_temp.transform.rotation = startRot;
+		_dragTarget.transform.rotation = startRot;
 		canRotate = true;
 		canPress = true;
 	}
@@ -234,23 +233,23 @@ public class RotateObjectByUser : MonoBehaviour
 	/// </summary>
 	public void CheckUnlockStatus()
 	{
-		int temp=0;
-		bool temp1=false;
+		int unlocked=0;
+		bool chosen=false;
 		if(bike)
 		{
-			temp = StaticVariables.unlockedBikes[itemNumber];
+			unlocked = StaticVariables.unlockedBikes[itemNumber];
 			if(itemNumber==StaticVariables.bikeNumber)
-				temp1 = true;
+				chosen = true;
 		}
 		else 
 		{
-			temp = StaticVariables.unlockedCharacters[itemNumber];
+			unlocked = StaticVariables.unlockedCharacters[itemNumber];
 			if(itemNumber==StaticVariables.characterNumber)
-				temp1 = true;
+				chosen = true;
 		}
 		
 		// 0 in the unlocked arrays means not owned.
-		if(temp==0)
+		if(unlocked==0)
 		{
 			_buyItem.enabled = true;
 			_lockSymbol.SetActive(true);
@@ -264,7 +263,7 @@ public class RotateObjectByUser : MonoBehaviour
 				_itemCost.text = StaticVariables.charCost[itemNumber].ToString();	
 			}
 			_select.enabled = false;
-		_selectSymbol.enabled = temp1;
+		_selectSymbol.enabled = chosen;
 		}
 		else 
 		{
@@ -272,7 +271,7 @@ public class RotateObjectByUser : MonoBehaviour
 			_lockSymbol.SetActive(false);
 			_itemCost.enabled = false;
 			_select.enabled = true;
-			_selectSymbol.enabled = temp1;
+			_selectSymbol.enabled = chosen;
 		}
 		
 		_totalCoins = PlayerPrefs.GetInt("TotalCoins");
@@ -284,7 +283,7 @@ public class RotateObjectByUser : MonoBehaviour
 		{
 			canPress = false;
 			canRotate = false;
-			_temp.transform.rotation = startRot;
+			_dragTarget.transform.rotation = startRot;
 			// Leaving item 1 lands on item 0, so Prev moves off screen.
 			if (itemNumber == 1)
 			{
