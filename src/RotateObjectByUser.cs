@@ -60,7 +60,7 @@ public class RotateObjectByUser : MonoBehaviour
         _dragTarget.transform.rotation = _parentToRotateByUser.transform.rotation;
 		forMobile=true;
 		
-		_totalCoins = PlayerPrefs.GetInt("TotalCoins");
+		_totalCoins = PlayerPrefs.GetInt(gameEnum.Earnedcash);
 		for(int i=0;i<_items.Length;i++)
 		{
 			if(i!=0)
@@ -274,7 +274,7 @@ public class RotateObjectByUser : MonoBehaviour
 			_selectSymbol.enabled = chosen;
 		}
 		
-		_totalCoins = PlayerPrefs.GetInt("TotalCoins");
+		_totalCoins = PlayerPrefs.GetInt(gameEnum.Earnedcash);
 		_coinText.text = _totalCoins.ToString();
 	}
     public void PrevBike()
