@@ -87,7 +87,7 @@ public class Gamewin : MonoBehaviour {
 		// 3500.
 		cashtoassign = PlayerPrefs.GetInt(gameEnum.Earnedcash) + (int.Parse(GameObject.Find("Totallevelscore").guiText.text))/2;
 		
-		PlayerPrefs.SetInt(gameEnum.Earnedcash, int.Parse( cashtoassign.ToString()));
+		PlayerPrefs.SetInt(gameEnum.Earnedcash, cashtoassign);
 		
 		GameObject.Find("Cash").guiText.text = PlayerPrefs.GetInt(gameEnum.Earnedcash).ToString();
 	
