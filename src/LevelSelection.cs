@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class LevelSelection : MonoBehaviour 
 {
@@ -88,7 +87,7 @@ public class LevelSelection : MonoBehaviour
 		for(int i=0;i<_text.Length;i++)
 		{
 			// Integer division: a 1280-pixel-wide screen gives font size 32.
-			_text[i].fontSize = Convert.ToInt32(Screen.width/40);
+			_text[i].fontSize = Screen.width/40;
 		}
 	}
 	
