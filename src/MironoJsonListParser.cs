@@ -31,18 +31,18 @@ public class MironoJsonListParser : MonoBehaviour {
 		mee.StartCoroutine(mee.getTopLevelsList(mee.hundredCounter));	
 	}
 	
-	private IEnumerator getTopLevelsList(int nm)
+	private IEnumerator getTopLevelsList(int page)
 	{
 		
 		// The list holds what the server holds: page 0 starts it again.
-		if(nm==0)
+		if(page==0)
 		{
 			AllUserLevelsList.Clear();
 		}
 		Debug.Log ("balatm Loading Data from php");
-		string strr="http://bribevia.com/stuntman3d/list_new.php?need="+nm;
-		WWW downloader = new WWW(strr);
-		print("loading list w8.."+strr);
+		string url="http://bribevia.com/stuntman3d/list_new.php?need="+page;
+		WWW downloader = new WWW(url);
+		print("loading list w8.."+url);
 		yield return downloader;
 		if (downloader.error == null)
 		{
@@ -57,24 +57,24 @@ public class MironoJsonListParser : MonoBehaviour {
 				
 				Debug.Log ("Succesfully created JSONObject"+jsonObject.ToString());
 				
-				Boomlagoon.JSON.JSONArray jj=jsonObject.GetArray("alldata");
+				Boomlagoon.JSON.JSONArray allData=jsonObject.GetArray("alldata");
 				
-				if(jj!=null)
+				if(allData!=null)
 				{
 					
 					
-					for(int i=0;i<jj.Length;i++)
+					for(int i=0;i<allData.Length;i++)
 					{
-						LVO templv =new LVO();
-						Boomlagoon.JSON.JSONObject tempJobj=jj[i].Obj;
-						templv.uname=tempJobj.GetString("uname");
-						templv.levelname=tempJobj.GetString("levelname");
-						templv.played=tempJobj.GetString("played");
-						if(tempJobj.ContainsKey("stars"))
+						LVO level =new LVO();
+						Boomlagoon.JSON.JSONObject levelData=allData[i].Obj;
+						level.uname=levelData.GetString("uname");
+						level.levelname=levelData.GetString("levelname");
+						level.played=levelData.GetString("played");
+						if(levelData.ContainsKey("stars"))
 						{
-							templv.stars=int.Parse(tempJobj.GetString("stars"));
+							level.stars=int.Parse(levelData.GetString("stars"));
 						}
-						AllUserLevelsList.Add(templv);
+						AllUserLevelsList.Add(level);
 						
 						
 					}
