@@ -18,25 +18,25 @@ public class TitleNameRotate : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-        Vector3 fv = Vector3.zero;
+        Vector3 tilt = Vector3.zero;
         // Maps tilt to the x and z axes; only z, the sideways tilt, is used.
-        fv.x = -Input.acceleration.y;
-        fv.z = Input.acceleration.x; 
+        tilt.x = -Input.acceleration.y;
+        tilt.z = Input.acceleration.x; 
         
         // Caps strong tilts at length one, so one frame turns at most 5 degrees.
-        if (fv.sqrMagnitude > 1)   
-            fv.Normalize(); 
+        if (tilt.sqrMagnitude > 1)   
+            tilt.Normalize(); 
         
         
         if (forMobile == true)
         {
-			if(fv.z<0)
+			if(tilt.z<0)
 			{
-				transform.RotateAround (transform.position, Vector3.up , fv.z* 5f); 
+				transform.RotateAround (transform.position, Vector3.up , tilt.z* 5f); 
 			}
-			else if(fv.z>0)
+			else if(tilt.z>0)
 			{
-				transform.RotateAround (transform.position, Vector3.up , fv.z* 5f); 
+				transform.RotateAround (transform.position, Vector3.up , tilt.z* 5f); 
 			}
 		}
             
