@@ -30,18 +30,18 @@ public class FixItFit : MonoBehaviour {
     /// against a 1280-wide reference and centred by the negative half-size offset.
     /// </summary>
     void resolutionIndependent() {
-        foreach (GUITexture temp in allscreens){
-            if (temp.gameObject.tag != "bg") {
-                buttoncalculations(temp.pixelInset.width, temp.pixelInset.height, 1280, 480);
+        foreach (GUITexture texture in allscreens){
+            if (texture.gameObject.tag != "bg") {
+                buttoncalculations(texture.pixelInset.width, texture.pixelInset.height, 1280, 480);
                 
                 // ydashval works out to 1280/width and zval to 1280/height, so both sides scale
                 // with Screen.width and keep their aspect. For a 256x128 button on a 1920-wide
                 // screen, ydashval is 5 and zval is 10, giving 384x192.
-                temp.pixelInset = new Rect( - (Screen.width / ydashval) / 2,  - (Screen.width / zval) / 2,  (Screen.width / ydashval),   (Screen.width / zval));
+                texture.pixelInset = new Rect( - (Screen.width / ydashval) / 2,  - (Screen.width / zval) / 2,  (Screen.width / ydashval),   (Screen.width / zval));
                 
             }
             else {
-                temp.pixelInset = new Rect(-Screen.width/2,-Screen.height/2,Screen.width, Screen.height);
+                texture.pixelInset = new Rect(-Screen.width/2,-Screen.height/2,Screen.width, Screen.height);
             }
         }
     }
