@@ -16,8 +16,8 @@ public class ClickEventManager : MonoBehaviour {
 		switch(clickedGUI)
 		{
 		case "PLAY" :			
-			MenuCameraMove moveTovariable = Camera.main.gameObject.GetComponent<MenuCameraMove>();
-			moveTovariable.PlayClicked();
+			MenuCameraMove menuCameraMove = Camera.main.gameObject.GetComponent<MenuCameraMove>();
+			menuCameraMove.PlayClicked();
 			break;
 			
 		case "MORE GAMES" :	
