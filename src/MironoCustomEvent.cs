@@ -6,13 +6,13 @@ public class MironoCustomEvent : MonoBehaviour {
 	public static event CustomEvent onSomeBodyMoving;
 
 	
-	public static void tellIamMoving(GameObject gmm)
+	public static void tellIamMoving(GameObject gm)
 	{
 
 		if(onSomeBodyMoving!=null)
 		{
 			
-			onSomeBodyMoving(gmm);
+			onSomeBodyMoving(gm);
 		}
 
 	}
